@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class AudioLooper : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start()
+	{
+	
+	}
+	// Update is called once per frame
+	void Update()
+	{
+
+		// transform.audio is the AudioSource on this GameObject.
+		transform.audio.Play ();
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Same firing logic as EnemyAttack, paired with EnemyFireController2, which resets bulletnew after
+/// 2 s.
+/// </summary>
+public class EnemyAttack2 : MonoBehaviour {
+	public GameObject hero;
+	public GameObject gun;
+	Animation anim;
+	float speed = 2.0f;
+	/// <summary>
+	/// Static fields are shared by all EnemyAttack2 instances; with no hero, the stale distance,
+	/// initially 0, counts as in range.
+	/// </summary>
+	static float distance;
+	public static bool bulletnew;
+	public AudioClip enemyfiresound;
+	// Use this for initialization
+	void Start () {
+		bulletnew = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(hero){
+			distance = Vector3.Distance(hero.transform.position,transform.position);
+			
+		}
+		if(distance <= 15.0f)
+		{
+			if (!bulletnew) {
+				bulletnew = true;
+				EnemyFireController2.isBulletFiredEnemy = true;
+				GetComponent<AudioSource> ().clip = enemyfiresound;
+				GetComponent<AudioSource> ().PlayOneShot (enemyfiresound);
+				gun.transform.LookAt(hero.transform.position);
+				
+			}
+		}
+		else
+		{
+			EnemyFireController2.isBulletFiredEnemy = false;
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Like EnemyAttack but also turns the enemy body to face the hero; paired with
+/// EnemyFireController6.
+/// </summary>
+public class EnemyAttack6 : MonoBehaviour {
+	public GameObject hero;
+	public GameObject gun;
+	public GameObject enemy;
+	Animation anim;
+	float speed = 2.0f;
+	/// <summary>
+	/// Static fields are shared across instances; with no hero, the stale distance, initially 0,
+	/// counts as in range.
+	/// </summary>
+	static float distance;
+	public static bool bulletnew;
+	public AudioClip enemyfiresound;
+	// Use this for initialization
+	void Start () {
+		bulletnew = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(hero){
+			distance = Vector3.Distance(hero.transform.position,transform.position);
+			
+		}
+		if(distance <= 15.0f)
+		{
+			if (!bulletnew) {
+				bulletnew = true;
+				EnemyFireController6.isBulletFiredEnemy = true;
+				GetComponent<AudioSource> ().clip = enemyfiresound;
+				GetComponent<AudioSource> ().PlayOneShot (enemyfiresound);
+				gun.transform.LookAt(hero.transform.position);
+				enemy.transform.LookAt(hero.transform.position);
+				
+			}
+		}
+		else
+		{
+			EnemyFireController6.isBulletFiredEnemy = false;
+		}
+	}
+}

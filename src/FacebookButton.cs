@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class FacebookButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	/// <summary>
+	/// Unity calls OnMouseDown when this object's collider is pressed.
+	/// </summary>
+	void OnMouseDown()
+	{
+
+	}
+}
