@@ -89,15 +89,15 @@ public class GameDialogs : MonoBehaviour {
                     right.GetComponent<Image>().enabled = true;
                     // Only the hero matching the selected value is turned back on; any other value
                     // leaves all three hidden.
-                    if (PersonSelection.bus == 1)
+                    if (excavatorselectionscript.bus == 1)
                     {
                         spiderman.SetActive(true);
                     }
-                    if (PersonSelection.bus == 2)
+                    if (excavatorselectionscript.bus == 2)
                     {
                         krrish.SetActive(true);
                     }
-                    if (PersonSelection.bus == 3)
+                    if (excavatorselectionscript.bus == 3)
                     {
                         superman.SetActive(true);
                     }
@@ -306,15 +306,15 @@ public class GameDialogs : MonoBehaviour {
 		brakepad.GetComponent<Image>().enabled = true;
 		left.GetComponent<Image>().enabled = true;
 		right.GetComponent<Image>().enabled = true;
-		if(PersonSelection.bus == 1)
+		if(excavatorselectionscript.bus == 1)
 		{
 			spiderman.SetActive(true);
 		}
-		if(PersonSelection.bus == 2)
+		if(excavatorselectionscript.bus == 2)
 		{
 			krrish.SetActive(true);
 		}
-		if(PersonSelection.bus == 3)
+		if(excavatorselectionscript.bus == 3)
 		{
 			superman.SetActive(true);
 		}
@@ -322,5 +322,5 @@ public class GameDialogs : MonoBehaviour {
 		Time.timeScale = 1;
 	}
 
-	int[] timeToCompleteLevels = {0,0,0,10,160,140,120,100,120,130,145,150,165};
+	public int[] timeToCompleteLevels = {0,0,0,10,160,140,120,100,120,130,145,150,165};
 }

@@ -188,18 +188,18 @@ bike1.SetActive(true);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-// PersonSelection.bus chooses the hero: 1 gives spiderman, 2 gives krrish, 3 gives superman. Any
+// excavatorselectionscript.bus chooses the hero: 1 gives spiderman, 2 gives krrish, 3 gives superman. Any
 // other value activates no hero.
-if(PersonSelection.bus == 1)
+if(excavatorselectionscript.bus == 1)
 {
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -258,16 +258,16 @@ p2.SetActive(false);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -319,16 +319,16 @@ p3.SetActive(false);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -409,16 +409,16 @@ yield return new WaitForSeconds(.2f);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -511,16 +511,16 @@ blastsound.SetActive (true);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -564,16 +564,16 @@ yield return new WaitForSeconds(5f);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -679,16 +679,16 @@ malefake.GetComponent<AudioSource>().enabled = false;
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -798,16 +798,16 @@ yield return new WaitForSeconds(0.5f);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -859,16 +859,16 @@ p3.SetActive(false);
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
@@ -941,16 +941,16 @@ IEnumerator LvlStart10()
 		brake.GetComponent<Image> ().enabled = true;
 		right.GetComponent<Image> ().enabled = true;
 		left.GetComponent<Image> ().enabled = true;
-	if(PersonSelection.bus == 1)
+	if(excavatorselectionscript.bus == 1)
 	{
 	spiderman.SetActive (true);
 			
 		}
-if(PersonSelection.bus == 2)
+if(excavatorselectionscript.bus == 2)
 {
 	krrish.SetActive (true);
 }
-if(PersonSelection.bus == 3)
+if(excavatorselectionscript.bus == 3)
 {
 	superman.SetActive (true);
 }
