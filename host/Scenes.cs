@@ -146,7 +146,6 @@ public static class Scenes
 			Obj(name);
 		Add<TextMesh>(Obj("prices"));
 		Add<TextMesh>(Obj("totalSCore"));
-		Add<rotationexcavator>(EngineLoop.Find("bike1", false));
 		Wire(Add<excavatorselectionscript>(Obj("selection")));
 	}
 
@@ -300,6 +299,7 @@ public static class Scenes
 		GameObject music = Obj("music");
 		music.AddComponent<AudioSource>().clip = new AudioClip("music");
 		music.AddComponent<AudioLooper>();
+		Obj("excavator").AddComponent<rotationexcavator>();
 
 		// The main camera's scripts, wired last so that every object they name exists.
 		foreach (Component c in new Component[] { Add<GameDialogs>(cam), Add<HealthController>(cam), Add<LevelStart>(cam), Add<TimeController>(cam, false) })

@@ -210,9 +210,7 @@ namespace UnityEngine
 					args[i] = Convert.ChangeType(args[i], ps[i].ParameterType, CultureInfo.InvariantCulture);
 			try
 			{
-				object result = m.Invoke(s, args);
-				if (result is IEnumerator routine)
-					s.StartCoroutine(routine);
+				m.Invoke(s, args);
 			}
 			catch (TargetInvocationException e)
 			{
@@ -320,7 +318,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float deltaTime { get; internal set; }
-		public static float time => (float)EngineLoop.now;
 	}
 
 	public class WaitForSeconds
@@ -365,8 +362,6 @@ namespace UnityEngine
 			else
 				EngineLoop.RequestLoad(index);
 		}
-
-		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
 	}
 
 	/// <summary>Saved preferences, kept in memory for the life of the player.</summary>
