@@ -98,10 +98,11 @@ public static class Scenes
 		{
 			if (f.GetValue(c) != null)
 				continue;
-			if (f.FieldType == typeof(AudioClip))
-				f.SetValue(c, new AudioClip(f.Name));
-			else if (f.FieldType == typeof(Material))
-				f.SetValue(c, grey);
+			if (f.FieldType == typeof(AudioClip) || f.FieldType == typeof(Material))
+			{
+				f.SetValue(c, f.FieldType == typeof(Material) ? grey : new AudioClip(f.Name));
+				continue;
+			}
 			GameObject g = EngineLoop.Find(f.Name, false);
 			if (g == null && aliases.TryGetValue(f.Name, out string alias))
 				g = EngineLoop.Find(alias, false);
