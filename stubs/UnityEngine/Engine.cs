@@ -128,7 +128,7 @@ namespace UnityEngine
 				Call(s, "Awake");
 			}
 			if (Time.timeScale > 0f)
-				Triggers(live);
+				Triggers();
 			if (Input.mouseDown && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit))
 				foreach (MonoBehaviour s in hit.collider.gameObject.Scripts().Where(s => s.enabled))
 					Call(s, "OnMouseDown");
@@ -162,9 +162,9 @@ namespace UnityEngine
 		static bool Runs(MonoBehaviour s) => !s.destroyed && s.enabled && s.gameObject.activeInHierarchy;
 
 		/// <summary>OnTriggerEnter on both objects when two colliders, one a trigger, begin to overlap.</summary>
-		static void Triggers(List<GameObject> live)
+		static void Triggers()
 		{
-			List<BoxCollider> boxes = live.SelectMany(o => o.components.OfType<BoxCollider>()).Where(b => b.enabled && !b.destroyed).ToList();
+			List<BoxCollider> boxes = Colliders().ToList();
 			var overlapping = new HashSet<(Collider, Collider)>();
 			var entered = new List<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
