@@ -298,7 +298,7 @@ public static class Scenes
 		Prefab("blast");
 		Prefab("blast2");
 		GameObject music = Obj("music");
-		music.AddComponent<AudioSource>().clip = new AudioClip("music");
+		music.AddComponent<AudioSource>().clip = new AudioClip("music") { length = 30f };
 		music.AddComponent<AudioLooper>();
 		Obj("excavator").AddComponent<rotationexcavator>();
 

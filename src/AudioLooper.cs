@@ -12,7 +12,8 @@ public class AudioLooper : MonoBehaviour
 	void Update()
 	{
 
-		// transform.audio is the AudioSource on this GameObject.
-		transform.audio.Play ();
+		// transform.audio is the AudioSource on this GameObject; it is started again once its clip has ended.
+		if (!transform.audio.isPlaying)
+			transform.audio.Play ();
 	}
 }

@@ -70,6 +70,8 @@ public class JobTests : Play
 		Assert.True(Get("controllers/accel").GetComponent<UnityEngine.UI.Image>().enabled);
 		Assert.True(Get("MainCamera").GetComponent<BikeCamera>().enabled);
 		Assert.True(Get("MainCamera").GetComponent<TimeController>().enabled);
+		// The looped music plays its clip through instead of starting it again every frame.
+		Assert.Equal(1, Get("music").GetComponent<AudioSource>().playCount);
 	}
 
 	[Fact]

@@ -91,6 +91,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
+		public float length;
 		public AudioClip(string name) => this.name = name;
 	}
 
@@ -100,8 +101,16 @@ namespace UnityEngine
 		public float volume = 1f;
 		[NonSerialized] public AudioClip lastPlayed;
 		[NonSerialized] public int playCount;
+		double playedAt = double.NegativeInfinity;
 
-		public void Play() => Played(clip);
+		/// <summary>From Play until the clip's length has passed in game time.</summary>
+		public bool isPlaying => clip && EngineLoop.now < playedAt + clip.length;
+
+		public void Play()
+		{
+			playedAt = EngineLoop.now;
+			Played(clip);
+		}
 		public void PlayOneShot(AudioClip oneShot) => Played(oneShot);
 
 		void Played(AudioClip c)
