@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class fireController : MonoBehaviour 
 {
@@ -13,6 +14,7 @@ public class fireController : MonoBehaviour
 	public GameObject effect3;
 	public Transform bulletPos;
 	public static int enemyLifeCount = 0;
+	static Dictionary<GameObject, int> enemyLifeCounts = new Dictionary<GameObject, int>();
 	public Material theNewMaterial;
 
 	// Use this for initialization
@@ -60,9 +62,11 @@ public class fireController : MonoBehaviour
 			Destroy(gameObject);
 
 			chunks = Instantiate(effect,transform.position,transform.rotation)as GameObject;
+			Destroy(chunks,.2f);
 		 
-			// enemyLifeCount is static and shared by every missile. Hit 3 recolours child 0, hit 5
+			// Each enemy keeps its own hit count across missiles. Hit 3 recolours child 0, hit 5
 			// child 1, and hit 8 child 2, then the enemy is destroyed.
+			enemyLifeCounts.TryGetValue(col.gameObject, out enemyLifeCount);
 			enemyLifeCount++;
 
 			if(enemyLifeCount == 3)
@@ -104,6 +108,7 @@ public class fireController : MonoBehaviour
 				Destroy(col.gameObject);
 
 			}
+			enemyLifeCounts[col.gameObject] = enemyLifeCount;
 
 
 

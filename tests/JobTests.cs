@@ -91,6 +91,17 @@ public class JobTests : Play
 		Run(Fire(1));
 		Assert.Null(GameObject.Find("e1"));
 		Assert.Equal(1, HealthController.targetcounter);
+
+		// Each enemy counts its own hits: two on e2, then one on e3 and a third on e2.
+		Open(5, 5.1f);
+		Run("move Bike 30 0 0");
+		Run(Fire(2));
+		Run("move Bike 60 0 0");
+		Run(Fire(1));
+		Assert.False(Grey("e3/body/part1"));
+		Run("move Bike 30 0 0");
+		Run(Fire(1));
+		Assert.True(Grey("e2/body/part1"));
 	}
 
 	[Fact]
