@@ -161,8 +161,8 @@ public class GameDialogs : MonoBehaviour {
 		DisableVehControls(false);
         Time.timeScale = 0;
         ShowAdd();
-        // HealthController starts LevelComplete every frame while the target count matches, so
-        // this guard keeps the 500 cash from being paid more than once.
+        // More than one ending can call this in an attempt, so this guard keeps the 500 cash from
+        // being paid more than once.
         if (check)
         {
             PlayerPrefs.SetInt("myCash", (PlayerPrefs.GetInt("myCash") + 500));

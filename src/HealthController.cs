@@ -15,6 +15,7 @@ public class HealthController : MonoBehaviour {
 	public GameObject blastclone;
 	public GameObject life1, life2, life3, life4, life5, life6, life7, life8, life9, life10;
 	public Material theNewMaterial;
+	bool failing, completing;
 	
 	// Use this for initialization
 	void Start () 
@@ -70,7 +71,7 @@ public class HealthController : MonoBehaviour {
 		if(lifecounter <= 0)
 		{
 			life10.GetComponent<Renderer>().material = theNewMaterial;
-			// Runs each frame while health is 0 or less, starting a new coroutine every time.
+			// Runs each frame while health is 0 or less; lvlfailed goes on only the first time.
 			StartCoroutine("lvlfailed");
 		}
 
@@ -127,9 +128,9 @@ public class HealthController : MonoBehaviour {
 
 	IEnumerator lvlfailed()
 	{
+		if(failing) yield break;
+		failing = true;
 		yield return new WaitForSeconds(0.01f);
-		// The hero can already be destroyed by an earlier run of this coroutine, so the blast
-		// spawns only once.
 		if(hero){
 			blastclone = (GameObject)Instantiate(blast,hero.transform.position,hero.transform.rotation);
 		}
@@ -141,6 +142,9 @@ public class HealthController : MonoBehaviour {
 
 	IEnumerator LevelComplete()
 	{
+		// Update starts this every frame while the target count matches; only the first run goes on.
+		if(completing) yield break;
+		completing = true;
 		// Delay lets the final hit play out before the success dialog freezes time.
 		yield return new WaitForSeconds(1.2f);
 		transform.gameObject.GetComponent<GameDialogs>().Dia_Success();

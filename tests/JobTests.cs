@@ -141,6 +141,8 @@ public class JobTests : Play
 		Run("wait 1");
 		Assert.True(Active("failed"));
 		Assert.Equal(0f, Time.timeScale);
+		Run("wait 1");
+		Assert.Equal(0, Coroutines<HealthController>("MainCamera"));
 	}
 
 	[Fact]
@@ -156,6 +158,8 @@ public class JobTests : Play
 		Assert.Equal("600", Get("tmcash").GetComponent<TextMesh>().text);
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelOpen"));
 		Assert.Single(log, "AdMob: interstitial shown");
+		Run("wait 1");
+		Assert.Equal(0, Coroutines<HealthController>("MainCamera"));
 	}
 
 	[Fact]

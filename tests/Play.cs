@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>Drives the host's scenes with the host's own commands, from a new start of the player.</summary>
@@ -25,6 +26,10 @@ public abstract class Play
 	protected static bool Active(string path) => Get(path).activeInHierarchy;
 
 	protected static bool Grey(string path) => Get(path).GetComponent<Renderer>().material.name == "grey";
+
+	/// <summary>How many coroutines the script has running, as the engine stand-in holds them.</summary>
+	protected static int Coroutines<T>(string path) where T : MonoBehaviour =>
+		((System.Collections.IList)typeof(MonoBehaviour).GetField("routines", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Get(path).GetComponent<T>())).Count;
 
 	protected static string[] Fire(int shots) =>
 		Enumerable.Range(0, shots).SelectMany(_ => new[] { "send gun b_fire", "wait 0.3" }).ToArray();
