@@ -27,9 +27,7 @@ public class EnemyAttack : MonoBehaviour {
 			distance = Vector3.Distance(hero.transform.position,transform.position);
 
 		}
-		// If hero is missing, the last computed distance is reused, starting from 0, which counts
-		// as in range.
-		if(distance <= 15.0f)
+		if(hero && distance <= 15.0f)
 		{
 			if (!bulletnew) {
 				bulletnew = true;

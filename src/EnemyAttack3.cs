@@ -10,8 +10,7 @@ public class EnemyAttack3 : MonoBehaviour {
 	Animation anim;
 	float speed = 2.0f;
 	/// <summary>
-	/// Static fields are shared by all EnemyAttack3 instances; with no hero, the stale distance,
-	/// initially 0, counts as in range.
+	/// Static fields are shared by all EnemyAttack3 instances.
 	/// </summary>
 	static float distance;
 	public static bool bulletnew;
@@ -27,7 +26,7 @@ public class EnemyAttack3 : MonoBehaviour {
 			distance = Vector3.Distance(hero.transform.position,transform.position);
 			
 		}
-		if(distance <= 15.0f)
+		if(hero && distance <= 15.0f)
 		{
 			if (!bulletnew) {
 				bulletnew = true;

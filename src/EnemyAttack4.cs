@@ -11,8 +11,7 @@ public class EnemyAttack4 : MonoBehaviour {
 	Animation anim;
 	float speed = 2.0f;
 	/// <summary>
-	/// Static fields are shared across instances; with no hero, the stale distance, initially 0,
-	/// counts as in range.
+	/// Static fields are shared across instances.
 	/// </summary>
 	static float distance;
 	public static bool bulletnew;
@@ -28,7 +27,7 @@ public class EnemyAttack4 : MonoBehaviour {
 			distance = Vector3.Distance(hero.transform.position,transform.position);
 			
 		}
-		if(distance <= 15.0f)
+		if(hero && distance <= 15.0f)
 		{
 			if (!bulletnew) {
 				bulletnew = true;

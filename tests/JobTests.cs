@@ -127,6 +127,12 @@ public class JobTests : Play
 		Assert.Equal(80, HealthController.lifecounter);
 		Assert.Contains("Player Is Fired......!", Run("move Bike 0 0 40"));
 		Assert.Equal(70, HealthController.lifecounter);
+
+		// Rammed to death within a cooldown: when it ends, the enemy does not fire at the wreck.
+		HealthController.lifecounter = 10;
+		Run("wait 1", "move Bike 0 0 30", "move Bike 0 0 40", "wait 1");
+		Assert.Null(GameObject.Find("Bike"));
+		Assert.Equal(2, Get("e1").GetComponent<AudioSource>().playCount);
 	}
 
 	[Fact]
