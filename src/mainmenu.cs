@@ -96,7 +96,8 @@ public class mainmenu : MonoBehaviour
 				hit.collider.gameObject.GetComponent<SpriteRenderer>().color =Color.gray;
 				StartCoroutine(changecolor(hit.collider.gameObject));
 				
-				exitClassObject.Call("ShowExitDialog");
+				if(Application.platform == RuntimePlatform.Android)
+					exitClassObject.Call("ShowExitDialog");
 			}
 		}
 	}
