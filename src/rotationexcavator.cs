@@ -10,7 +10,7 @@ public class rotationexcavator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Turns 5 degrees about X per frame; at 60 fps that is 300 degrees per second.
-		transform.Rotate (5, 0 * Time.deltaTime, 0);
+		// Turns about X at 300 degrees per second, 5 degrees a frame at 60 fps.
+		transform.Rotate (300 * Time.deltaTime, 0, 0);
 	}
 }

@@ -4,7 +4,7 @@ public class rotationtires : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Spins the wheel about X while enabled, 5 degrees a frame like rotationexcavator.
-		transform.Rotate (5, 0, 0);
+		// Spins the wheel about X while enabled, at 300 degrees per second like rotationexcavator.
+		transform.Rotate (300 * Time.deltaTime, 0, 0);
 	}
 }
