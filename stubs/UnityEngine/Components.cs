@@ -101,7 +101,7 @@ namespace UnityEngine
 		public float volume = 1f;
 		[NonSerialized] public AudioClip lastPlayed;
 		[NonSerialized] public int playCount;
-		double playedAt = double.NegativeInfinity;
+		[NonSerialized] double playedAt = double.NegativeInfinity;
 
 		/// <summary>From Play until the clip's length has passed in game time.</summary>
 		public bool isPlaying => clip && EngineLoop.now < playedAt + clip.length;
