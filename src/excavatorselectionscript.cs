@@ -29,7 +29,7 @@ public class excavatorselectionscript : MonoBehaviour {
 		isSelectionActive = false;
 		exnumber = 1;
 
-		totalSCore.text=string.Empty+	PlayerPrefs.GetInt ("myCash").ToString()+string.Empty ;
+		totalSCore.text=PlayerPrefs.GetInt ("myCash").ToString();
 	}
 	
 	// Update is called once per frame
@@ -65,7 +65,7 @@ public class excavatorselectionscript : MonoBehaviour {
 		if (Physics.Raycast (ray, out hit) && Input.GetMouseButtonDown (0)) {
 			Debug.Log (hit.collider.name);
 			if (hit.collider.gameObject == left) {
-				Debug.Log ("left click" + bus + "" + "");
+				Debug.Log ("left click" + bus);
 					// Left raises exnumber and right lowers it, clamped to the range 1 to 2.
 					if (exnumber < 2) {
 						exnumber++;
@@ -74,7 +74,7 @@ public class excavatorselectionscript : MonoBehaviour {
 			}
 			if (hit.collider.gameObject == right) { 
 					if (exnumber > 1) {
-					Debug.Log("rite click" + bus + "" + "");
+					Debug.Log("rite click" + bus);
 						exnumber--;
 					}
 
