@@ -58,7 +58,7 @@ public GameObject[] objLife;
 		{
 			hit.collider.gameObject.SetActive(false);
 
-			transform.position = new Vector3(ParkingRef1.transform.position.x, ParkingRef1.transform.position.y, ParkingRef1.transform.position.z);
+			transform.position = ParkingRef1.transform.position;
 			transform.rotation = ParkingRef1.transform.rotation;
 
 			// XYZ never clears isKinematic, so after this bay the car stays frozen until the level
@@ -95,7 +95,7 @@ public GameObject[] objLife;
 
 			hit.collider.gameObject.SetActive(false);
 
-			transform.position = new Vector3(parkingref3.transform.position.x, parkingref3.transform.position.y, parkingref3.transform.position.z);
+			transform.position = parkingref3.transform.position;
 			transform.rotation = parkingref3.transform.rotation;
 
 			transform.rigidbody.isKinematic = true;
@@ -109,7 +109,7 @@ public GameObject[] objLife;
 		{
 			hit.collider.gameObject.SetActive(false);
 
-			transform.position = new Vector3(parkingref4.transform.position.x, parkingref4.transform.position.y, parkingref4.transform.position.z);
+			transform.position = parkingref4.transform.position;
 			transform.rotation = parkingref4.transform.rotation;
 
 			transform.rigidbody.isKinematic = true;
@@ -131,7 +131,7 @@ public GameObject[] objLife;
 		{
 			hit.collider.gameObject.SetActive(false);
 
-			transform.position = new Vector3(parkingref5.transform.position.x, parkingref5.transform.position.y, parkingref5.transform.position.z);
+			transform.position = parkingref5.transform.position;
 			transform.rotation = parkingref5.transform.rotation;
 
 			transform.rigidbody.isKinematic = true;
@@ -147,7 +147,7 @@ public GameObject[] objLife;
 		{
 			hit.collider.gameObject.SetActive(false);
 
-			transform.position = new Vector3(parkingref6.transform.position.x, parkingref6.transform.position.y, parkingref6.transform.position.z);
+			transform.position = parkingref6.transform.position;
 			transform.rotation = parkingref6.transform.rotation;
 
 			transform.rigidbody.isKinematic = true;

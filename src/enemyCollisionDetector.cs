@@ -32,12 +32,12 @@ public class enemyCollisionDetector : MonoBehaviour {
 		// The ray follows the rival's facing. Its offset is added in world space, so it does not
 		// turn with the vehicle.
 		Vector3 forward = transform.TransformDirection(Vector3.forward * 5);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z),
+        Debug.DrawRay(transform.position + frontoffSets,
 	                  forward,
 	                  Color.red);
 
 					// Only colliders within 5 units ahead register.
-					if (Physics.Raycast(transform.position  + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z),
+					if (Physics.Raycast(transform.position  + frontoffSets,
 	                    forward, out hit,5))
         {
 	         if(hit.collider.tag == "destinationCube")
