@@ -49,7 +49,7 @@ public GameObject[] objLife;
 		
 			// Coroutines are started by name, so renaming a method silently stops the sequence
 			// from running.
-			StartCoroutine("ABC");
+			StartCoroutine("L1");
 
 
 		}       
@@ -61,13 +61,13 @@ public GameObject[] objLife;
 			transform.position = ParkingRef1.transform.position;
 			transform.rotation = ParkingRef1.transform.rotation;
 
-			// XYZ never clears isKinematic, so after this bay the car stays frozen until the level
+			// L2 never clears isKinematic, so after this bay the car stays frozen until the level
 			// ends.
 			transform.rigidbody.isKinematic = true;
 			arrow.gameObject.SetActive(false);
 			destination.gameObject.SetActive(false);
 
-			StartCoroutine("XYZ");
+			StartCoroutine("L2");
 		}
 
 
@@ -163,7 +163,7 @@ public GameObject[] objLife;
 	/// Each bay sequence waits, hands the view from the car camera to the main camera, plays its
 	/// effects, then starts LevelComplete and hides the controls.
 	/// </summary>
-	IEnumerator ABC(){
+	IEnumerator L1(){
 		yield return new WaitForSeconds(1.0f);
 		transform.rigidbody.isKinematic = false;
 		mainCamera.gameObject.SetActive(true);
@@ -180,7 +180,7 @@ public GameObject[] objLife;
 	}
 	
 
-	IEnumerator XYZ(){
+	IEnumerator L2(){
 		yield return new WaitForSeconds (1.0f);
 		mainCamera.gameObject.SetActive(true);
 		mainCamera.GetComponent<Camera>().enabled = true;
