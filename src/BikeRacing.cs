@@ -45,23 +45,23 @@ public class bikeRacing : MonoBehaviour
 			if (enemyCollisionDetector.enemyCounter == 0) {
 				Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "1st";
-				StartCoroutine ("Dai_Success");
+				StartCoroutine ("Dia_Success");
 
 			} else if (enemyCollisionDetector.enemyCounter == 1) {
 				Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "2nd";
-				StartCoroutine ("Dai_Fail");
+				StartCoroutine ("Dia_Fail");
 			} else if (enemyCollisionDetector.enemyCounter == 2) {
 				Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "3rd";
-				StartCoroutine ("Dai_Fail");
+				StartCoroutine ("Dia_Fail");
 			} else if (enemyCollisionDetector.enemyCounter == 3) {
 				Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "4th";
-				StartCoroutine ("Dai_Fail");
+				StartCoroutine ("Dia_Fail");
 			} else {
 				Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
-				StartCoroutine ("Dai_Fail");
+				StartCoroutine ("Dia_Fail");
 			}
 		}
 			// Any collider named DesOn reveals the endpoint, separately from the finish check.
@@ -86,25 +86,25 @@ public class bikeRacing : MonoBehaviour
 				if (enemyCollisionDetector.enemyCounter == 0) {
 					Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "1st";
-					StartCoroutine ("Dai_Success");
+					StartCoroutine ("Dia_Success");
 				
 				} else if (enemyCollisionDetector.enemyCounter == 1) {
 					Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "2nd";
-					StartCoroutine ("Dai_Success");
+					StartCoroutine ("Dia_Success");
 
 				} else if (enemyCollisionDetector.enemyCounter == 2) {
 					Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "3rd";
-					StartCoroutine ("Dai_Success");
+					StartCoroutine ("Dia_Success");
 				} else if (enemyCollisionDetector.enemyCounter == 3) {
 					Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
 					winText.text = "4th";
-					StartCoroutine ("Dai_Success");
+					StartCoroutine ("Dia_Success");
 
 				}else {
 					Debug.Log ("Oponent Count = " + enemyCollisionDetector.enemyCounter);
-					StartCoroutine ("Dai_Fail");
+					StartCoroutine ("Dia_Fail");
 				}
 			}
 			if (col.collider.name == "DesOn") {			 
@@ -118,7 +118,7 @@ public class bikeRacing : MonoBehaviour
 	/// After 1 s the text hides and physics stops moving the vehicle; 0.5 s later the fail dialog
 	/// opens.
 	/// </summary>
-	IEnumerator Dai_Fail()
+	IEnumerator Dia_Fail()
 	{
 		yield return new WaitForSeconds(1);	 
 		winText.gameObject.SetActive(false);
@@ -131,7 +131,7 @@ public class bikeRacing : MonoBehaviour
 	/// <summary>
 	/// Success waits longer: the dialog appears 2.5 s after the finish.
 	/// </summary>
-	IEnumerator Dai_Success()
+	IEnumerator Dia_Success()
 	{
 		yield return new WaitForSeconds(1.5f);	
 		winText.gameObject.SetActive(false);
