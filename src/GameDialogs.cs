@@ -201,15 +201,15 @@ public class GameDialogs : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Always hides HUD and heroes and freezes time whatever a is, so resuming must re-enable them
-	/// itself.
+	/// Always hides HUD and heroes and freezes time whatever isPaused is, so resuming must
+	/// re-enable them itself.
 	/// </summary>
-	public void Dia_Paused(bool a)
+	public void Dia_Paused(bool isPaused)
 	{
 		AudioListener.volume = 0;
-		paused.SetActive(a);
-		allBG.SetActive(a);
-		DisableVehControls(!a);
+		paused.SetActive(isPaused);
+		allBG.SetActive(isPaused);
+		DisableVehControls(!isPaused);
 		healthbar.SetActive(false);
 		bullet.SetActive(false);
 		targetbar.SetActive(false);
@@ -264,10 +264,10 @@ public class GameDialogs : MonoBehaviour {
 	/// Despite the name, a true argument shows the pause button background and cash bar, and false
 	/// hides them.
 	/// </summary>
-	public void DisableVehControls(bool a)
+	public void DisableVehControls(bool show)
 	{
-		pausebg.SetActive(a);
-		cashbar.SetActive(a);
+		pausebg.SetActive(show);
+		cashbar.SetActive(show);
 	}
 	
 	public void Btn_Main()
